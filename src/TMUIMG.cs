@@ -196,7 +196,7 @@ namespace MIS
 				FS.Close();
 				// An empty target folder means the output is written next to the source file.
 				if (String.IsNullOrEmpty(NewFilePath)) NewFilePath = _FileInfo.DirectoryName;
-				if (!NewFilePath.EndsWith(@"\")) NewFilePath += '\\';
+				if (!NewFilePath.EndsWith(Path.DirectorySeparatorChar.ToString())) NewFilePath += Path.DirectorySeparatorChar;
 				// Only the last extension is replaced, so "a.b.bmp" becomes "a.b.ozb".
 				NewFilePath += _FileInfo.Name.Substring(0, _FileInfo.Name.Length - _FileInfo.Extension.Length) + ".ozb";
 				if (System.IO.File.Exists(NewFilePath))
@@ -253,7 +253,7 @@ namespace MIS
 				FS.Read(Temp, 0, MemorySize);
 				FS.Close();
 				if (String.IsNullOrEmpty(NewFilePath)) NewFilePath = _FileInfo.DirectoryName;
-				if (!NewFilePath.EndsWith(@"\")) NewFilePath += '\\';
+				if (!NewFilePath.EndsWith(Path.DirectorySeparatorChar.ToString())) NewFilePath += Path.DirectorySeparatorChar;
 				NewFilePath += _FileInfo.Name.Substring(0, _FileInfo.Name.Length - _FileInfo.Extension.Length) + ".bmp";
 				if (System.IO.File.Exists(NewFilePath))
 				{
@@ -305,7 +305,7 @@ namespace MIS
 				FS.Read(Temp, 0, (int)FS.Length);
 				FS.Close();
 				if (String.IsNullOrEmpty(NewFilePath)) NewFilePath = _FileInfo.DirectoryName;
-				if (!NewFilePath.EndsWith(@"\")) NewFilePath += '\\';
+				if (!NewFilePath.EndsWith(Path.DirectorySeparatorChar.ToString())) NewFilePath += Path.DirectorySeparatorChar;
 				NewFilePath += _FileInfo.Name.Substring(0, _FileInfo.Name.Length - _FileInfo.Extension.Length) + ".ozj";
 				if (System.IO.File.Exists(NewFilePath))
 				{
@@ -358,7 +358,7 @@ namespace MIS
 				FS.Read(Temp, 0, MemorySize);
 				FS.Close();
 				if (String.IsNullOrEmpty(NewFilePath)) NewFilePath = _FileInfo.DirectoryName;
-				if (!NewFilePath.EndsWith(@"\")) NewFilePath += '\\';
+				if (!NewFilePath.EndsWith(Path.DirectorySeparatorChar.ToString())) NewFilePath += Path.DirectorySeparatorChar;
 				NewFilePath += _FileInfo.Name.Substring(0, _FileInfo.Name.Length - _FileInfo.Extension.Length) + ".jpg";
 				if (System.IO.File.Exists(NewFilePath))
 				{
@@ -409,7 +409,7 @@ namespace MIS
 				FS.Read(Temp, 0, (int) FS.Length);
 				FS.Close();
 				if (String.IsNullOrEmpty(NewFilePath)) NewFilePath = _FileInfo.DirectoryName;
-				if (!NewFilePath.EndsWith(@"\")) NewFilePath += '\\';
+				if (!NewFilePath.EndsWith(Path.DirectorySeparatorChar.ToString())) NewFilePath += Path.DirectorySeparatorChar;
 				NewFilePath += _FileInfo.Name.Substring(0, _FileInfo.Name.Length - _FileInfo.Extension.Length) + ".ozt";
 				if (System.IO.File.Exists(NewFilePath))
 				{
@@ -461,7 +461,7 @@ namespace MIS
 				FS.Read(Temp, 0, MemorySize);
 				FS.Close();
 				if (String.IsNullOrEmpty(NewFilePath)) NewFilePath = _FileInfo.DirectoryName;
-				if (!NewFilePath.EndsWith(@"\")) NewFilePath += '\\';
+				if (!NewFilePath.EndsWith(Path.DirectorySeparatorChar.ToString())) NewFilePath += Path.DirectorySeparatorChar;
 				NewFilePath += _FileInfo.Name.Substring(0, _FileInfo.Name.Length - _FileInfo.Extension.Length) + ".tga";
 				if (System.IO.File.Exists(NewFilePath))
 				{

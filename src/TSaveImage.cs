@@ -153,8 +153,6 @@ namespace MIS
             Bitmap bmPhotoScale = null;
             try
             {
-                float nPercent = ((float)Percent / 100);
-
                 int sourceWidth = imgPhoto.Width;
                 int sourceHeight = imgPhoto.Height;
                 int sourceX = 0;
@@ -163,12 +161,14 @@ namespace MIS
                 int destX = 0;
                 int destY = 0;
 
-                int destWidth = (int)(sourceWidth * nPercent);
-                int destHeight = (int)(sourceHeight * nPercent);
+                int destWidth = sourceWidth * Percent / 100;
+                int destHeight = sourceHeight * Percent / 100;
 
                 bmPhotoScale = new Bitmap(destWidth, destHeight);
-                // Keeps the source DPI rather than the default.
-                bmPhotoScale.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
+                // Keeps the source DPI rather than the default, where the source has one; libgdiplus
+                // reports 0 for a picture that stores none.
+                if (imgPhoto.HorizontalResolution > 0 && imgPhoto.VerticalResolution > 0)
+                    bmPhotoScale.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
                 using (Graphics grPhoto = Graphics.FromImage(bmPhotoScale))
                 {
                     grPhoto.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;

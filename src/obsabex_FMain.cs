@@ -29,6 +29,8 @@ namespace MIS
         public obsabex_FMain()
         {
             InitializeComponent();
+            // FullPath joins the nodes with this separator, so it gives a path of this system.
+            tv_main.PathSeparator = Path.DirectorySeparatorChar.ToString();
             _FAbout = new obsabex_FAbout(this);
             _FInfo = new obsabex_FInfo(this);
         }
@@ -332,13 +334,13 @@ namespace MIS
 
             this.tv_main.CollapseAll();
 
-            // The path is split on backslashes. For example, "D:\Art\Tex" gives "D:", "Art" and
-            // "Tex". The first part has a backslash appended so it equals a drive node's text,
-            // "D:\".
-            String[] _Input = FolderPath.Split('\\');
+            // The path is split on the directory separator. For example, "D:\Art\Tex" gives "D:",
+            // "Art" and "Tex", and "/Art/Tex" gives "", "Art" and "Tex". The first part has the
+            // separator appended so it equals a root node's text, "D:\" or "/".
+            String[] _Input = FolderPath.Split(Path.DirectorySeparatorChar);
 
-            if (_Input[0].EndsWith("\\") == false)
-                _Input[0] += '\\';
+            if (_Input[0].EndsWith(Path.DirectorySeparatorChar.ToString()) == false)
+                _Input[0] += Path.DirectorySeparatorChar;
 
             _FolderPath += _Input[0];
 
@@ -384,8 +386,8 @@ namespace MIS
                     Flag = false;
                     _FolderPath += _Input[i];
 
-                    if (_FolderPath.EndsWith("\\") == false)
-                        _FolderPath += '\\';
+                    if (_FolderPath.EndsWith(Path.DirectorySeparatorChar.ToString()) == false)
+                        _FolderPath += Path.DirectorySeparatorChar;
 
                     try
                     {
@@ -428,10 +430,21 @@ namespace MIS
             catch (Exception) { }
 
             this.tv_main.Focus();
-            this.tv_main.SelectedNode = tn;
-            // This step relies on tn being set. If no drive part of the path matched, the
-            // exception goes unhandled at this point.
-            this.tv_main.SelectedNode.EnsureVisible();
+            // When no root part of the path matched, tn is null and the tree is left as it is.
+            if (tn != null)
+            {
+                this.tv_main.SelectedNode = tn;
+                this.tv_main.SelectedNode.EnsureVisible();
+            }
+        }
+
+        /// <summary>
+        /// A root node's text already ends in a separator, so FullPath doubles it after the root:
+        /// "C:\\Games" opens C:\Games, but Mono reads "//tmp" as a network path, so one is dropped.
+        /// </summary>
+        private String NodeFolder(String _FullPath)
+        {
+            return _FullPath.StartsWith("//") ? _FullPath.Substring(1) : _FullPath;
         }
 
         private void NodeExpand(TreeNode tn)
@@ -459,7 +472,7 @@ namespace MIS
 
             try
             {
-                di = new DirectoryInfo(tn.FullPath);
+                di = new DirectoryInfo(NodeFolder(tn.FullPath));
                 dirs = di.GetDirectories();
                 for (Int32 i = 0; i < dirs.Length; i++)
                 {
@@ -498,7 +511,7 @@ namespace MIS
 
             try
             {
-                di = new DirectoryInfo(FolderPath);
+                di = new DirectoryInfo(NodeFolder(FolderPath));
                 fi = di.GetFiles();
                 for (Int32 i = 0; i < fi.Length; i++)
                 {
@@ -1126,11 +1139,11 @@ namespace MIS
         private void WDir(String _Text)
         {
             Int32 _Index = -1;
-            // A child of a drive node has a FullPath like "C:\\Games", because the drive text
-            // already ends in a backslash and the tree adds its own separator. Removing the
-            // character at index 2 gives "C:\Games". This assumes a drive-rooted path at least
-            // three characters long.
-            String _Address = _Text.Remove(2, 1);
+            // A child of a root node has a FullPath like "C:\\Games" or "//tmp", because the root
+            // text already ends in a separator and the tree adds its own. Removing the first
+            // separator gives "C:\Games" or "/tmp". The root itself gives "C:" or "", and "" is
+            // no folder.
+            String _Address = _Text.Remove(_Text.IndexOf(Path.DirectorySeparatorChar), 1);
 
             if (Directory.Exists(_Address) == true)
             {
@@ -1148,7 +1161,7 @@ namespace MIS
                     try
                     {
                         // Выборка по файлам
-                        DirectoryInfo di = new DirectoryInfo(_Text);
+                        DirectoryInfo di = new DirectoryInfo(NodeFolder(_Text));
                         FileInfo[] fi = di.GetFiles();
                         for (Int32 i = 0; i < fi.Length; i++)
                             if ((g_cExtension.IndexOf(fi[i].Extension.ToLower()) >= 0) && (fi[i].Extension.Length == 4))
@@ -1232,7 +1245,7 @@ namespace MIS
                 _FInfo.Show();
                 // Original size comes from the loaded image when there is one. The second call
                 // then overwrites the current size with what is on screen, which may be zoomed.
-                WInfo((TSaveImage.img == null) ? this.pb_main.Image : TSaveImage.img);
+                WInfo((TSaveImage.img_original == null) ? this.pb_main.Image : TSaveImage.img_original);
 
                 if (this.pb_main.Image != null)
                     WInfo(this.pb_main.Image.Size);
@@ -1462,12 +1475,13 @@ namespace MIS
                         pb_main.Cursor = TCursor.GetCursor(@"PanToolCursor.cur");
 
                     // The value is clamped after every change to Maximum, for example after a zoom
-                    // out, so the source rectangle stays inside the image.
+                    // out, so the source rectangle stays inside the image. It never goes below 0,
+                    // which a hidden bar's small Maximum would give where bw or bh is larger.
                     if (g_hScrollBar.Value > g_hScrollBar.Maximum - bw)
-                        g_hScrollBar.Value = g_hScrollBar.Maximum - bw;
+                        g_hScrollBar.Value = Math.Max(0, g_hScrollBar.Maximum - bw);
 
                     if (g_vScrollBar.Value > g_vScrollBar.Maximum - bh)
-                        g_vScrollBar.Value = g_vScrollBar.Maximum - bh;
+                        g_vScrollBar.Value = Math.Max(0, g_vScrollBar.Maximum - bh);
                 }
                 else
                     pb_main.Cursor = TCursor.GetCursor(@"PanToolCursorInvalid.cur");
@@ -1696,12 +1710,12 @@ namespace MIS
             // beside the source.
             tv_files_Update(null);
             if ((String.IsNullOrEmpty(FileName) == false) && curIndex >= 0)
-                if (curIndex + 1 < this.tv_files.Nodes.Count)
+                if (curIndex < this.tv_files.Nodes.Count)
                 {
                     // After the rebuild, the original file is reselected. If a new file now sits
                     // at its old index, for example a converted file sorted just before it, the
-                    // next index is used. Selection is skipped at the last index.
-                    curIndex = (this.tv_files.Nodes[curIndex].Text == FileName) ? curIndex : (curIndex + 1);
+                    // next index is used where there is one.
+                    curIndex = (this.tv_files.Nodes[curIndex].Text == FileName || curIndex + 1 == this.tv_files.Nodes.Count) ? curIndex : (curIndex + 1);
                     this.tv_files.SelectedNode = this.tv_files.Nodes[curIndex];
                 }
         }
