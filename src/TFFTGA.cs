@@ -38,11 +38,10 @@ namespace MIS
             return result;
         }
         /// <summary>
-        /// Decodes the Targa data from the stream's current position. The decoder gives the rows in
-        /// the order the file stores them, bottom first unless bit 5 of the header's descriptor
-        /// byte (offset 17) is set, and the bytes in the order that Bitmap uses, so each row is
-        /// copied into its place in a Bitmap of the same pixel format. Greyscale pictures get a
-        /// grey palette.
+        /// Decodes the Targa data from the stream's current position. The decoder gives the rows
+        /// top first, whatever the origin stored in the file, and the bytes in the order that
+        /// Bitmap uses, so each row is copied as it is into a Bitmap of the same pixel format.
+        /// Greyscale pictures get a grey palette.
         /// </summary>
         public static Bitmap GetFromStream(Stream _Stream)
         {
@@ -50,12 +49,7 @@ namespace MIS
 
             try
             {
-                MemoryStream _Memory = new MemoryStream();
-                _Stream.CopyTo(_Memory);
-                byte[] _Bytes = _Memory.ToArray();
-                Boolean _BottomFirst = (_Bytes[17] & 0x20) == 0;
-
-                using (IImage _Targa = Targa.Create(_Bytes, new PfimConfig()))
+                using (IImage _Targa = Targa.Create(_Stream, new PfimConfig()))
                 {
                     PixelFormat _Format;
                     switch (_Targa.Format)
@@ -83,8 +77,7 @@ namespace MIS
                     {
                         Int32 _RowLength = Math.Min(_Targa.Stride, Math.Abs(_Data.Stride));
                         for (Int32 y = 0; y < _Targa.Height; y++)
-                            Marshal.Copy(_Targa.Data, (_BottomFirst ? _Targa.Height - 1 - y : y) * _Targa.Stride,
-                                new IntPtr(_Data.Scan0.ToInt64() + (Int64)y * _Data.Stride), _RowLength);
+                            Marshal.Copy(_Targa.Data, y * _Targa.Stride, new IntPtr(_Data.Scan0.ToInt64() + (Int64)y * _Data.Stride), _RowLength);
                     }
                     finally
                     {
