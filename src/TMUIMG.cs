@@ -23,6 +23,9 @@ namespace MIS
 			{
 				FS = new FileStream(FilePath, FileMode.Open, FileAccess.Read);
 				result = new Bitmap(FS);
+				// Mono gives back an empty Bitmap for data it cannot decode, where Windows throws.
+				// Reading its size throws there, so such a file also returns null.
+				_ = result.Size;
 			}
 			catch (Exception)
 			{
@@ -63,6 +66,8 @@ namespace MIS
 				FS.Close();
 				MS = new MemoryStream(Temp);
 				result = new Bitmap(MS);
+				// Fails for data Mono cannot decode, as in GetImage.
+				_ = result.Size;
 			}
 			catch (Exception)
 			{
@@ -105,6 +110,8 @@ namespace MIS
 				FS.Close();
 				MS = new MemoryStream(Temp);
 				result = new Bitmap(MS);
+				// Fails for data Mono cannot decode, as in GetImage.
+				_ = result.Size;
 			}
 			catch (Exception)
 			{

@@ -112,8 +112,9 @@ namespace MIS
             }
         }
         /// <summary>
-        /// true mirrors left to right. false mirrors top to bottom, since a half turn plus an X
-        /// flip equals a Y flip.
+        /// true mirrors left to right, false top to bottom. Each is a quarter turn with an X flip
+        /// and a quarter turn on (left to right) or back (top to bottom), because libgdiplus leaves
+        /// a plain flip undone on a bitmap that was drawn on, as these copies were.
         /// </summary>
         public static void RotateFlipXY(Boolean Value)
         {
@@ -125,12 +126,12 @@ namespace MIS
                     switch (Value)
                     {
                         case false:
-                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX); }
-                            lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipX); }
+                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
+                            lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
                             break;
                         case truevalue:
-                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.RotateNoneFlipX); }
-                            lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.RotateNoneFlipX); }
+                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
+                            lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
                             break;
                         default:
                             break;

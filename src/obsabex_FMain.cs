@@ -502,7 +502,12 @@ namespace MIS
             // The file list starts disabled and empty. Commands are enabled again only when a file
             // loads in tv_files_AfterSelect.
             obsabex_MenuPanel(false);
+            // Mono's TreeView selects another node as it removes the selected one and raises
+            // AfterSelect for it, which would load each listed file in turn, so the handler is
+            // detached while the list is emptied.
+            this.tv_files.AfterSelect -= new System.Windows.Forms.TreeViewEventHandler(this.tv_files_AfterSelect);
             this.tv_files.Nodes.Clear();
+            this.tv_files.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tv_files_AfterSelect);
             this.Text = TSettings.General.ProgramCaption;
 
             // Показать файлы
