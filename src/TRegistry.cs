@@ -23,7 +23,7 @@ namespace MIS
             bool result = false;
             try
             {
-                using (RegistryKey _Key = Registry.CurrentUser.OpenSubKey(key))
+                using (RegistryKey _Key = GetHive(0).OpenSubKey(key))
                 {
                     result = (_Key != null);
                 }
