@@ -238,7 +238,7 @@ namespace MIS.Tests
                 Call(form, "obsabex_FAbout_Show");
                 obsabex_FAbout about = Get<obsabex_FAbout>(form, "_FAbout");
                 Assert.False(form.Enabled);
-                Assert.StartsWith("# Name: MU Image Skinner", Get<TextBox>(about, "tb_about").Text);
+                Assert.Contains("# Version: " + TSettings.General.FileVersion + Environment.NewLine, Get<TextBox>(about, "tb_about").Text);
 
                 Call(about, "obsabex_FAbout_KeyDown", about, new KeyEventArgs(Keys.Escape));
                 Assert.True(form.Enabled);
