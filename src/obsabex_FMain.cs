@@ -1166,7 +1166,7 @@ namespace MIS
                     try
                     {
                         // Выборка по файлам
-                        DirectoryInfo di = new DirectoryInfo(NodeFolder(_Text));
+                        DirectoryInfo di = new DirectoryInfo(_Address);
                         FileInfo[] fi = di.GetFiles();
                         for (Int32 i = 0; i < fi.Length; i++)
                             if ((g_cExtension.IndexOf(fi[i].Extension.ToLower()) >= 0) && (fi[i].Extension.Length == 4))
