@@ -22,7 +22,11 @@ namespace MIS
 			try
 			{
 				FS = new FileStream(FilePath, FileMode.Open, FileAccess.Read);
-				result = new Bitmap(FS);
+				// The bitmap reads from its stream for as long as it lives, so it is given the
+				// file's bytes in memory, and the file itself is closed below.
+				byte[] Temp = new byte[FS.Length];
+				FS.Read(Temp, 0, Temp.Length);
+				result = new Bitmap(new MemoryStream(Temp));
 				// Mono gives back an empty Bitmap for data it cannot decode, where Windows throws.
 				// Reading its size throws there, so such a file also returns null.
 				_ = result.Size;
@@ -80,7 +84,9 @@ namespace MIS
 					FS.Close();
 					FS.Dispose();
 				}
-				if (MS != null)
+				// The bitmap reads from MS for as long as it lives, so MS is closed only when no
+				// bitmap was made.
+				if (MS != null && result == null)
 				{
 					MS.Close();
 					MS.Dispose();
@@ -124,7 +130,8 @@ namespace MIS
 					FS.Close();
 					FS.Dispose();
 				}
-				if (MS != null)
+				// Kept open for the bitmap, as in GetFromOZB.
+				if (MS != null && result == null)
 				{
 					MS.Close();
 					MS.Dispose();
