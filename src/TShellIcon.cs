@@ -62,6 +62,9 @@ namespace MIS
                                           ref SHFILEINFO psfi,
                                           uint cbSizeFileInfo,
                                           SHGetFileInfoConstants uFlags);
+
+            [DllImport("user32.dll")]
+            public static extern bool DestroyIcon(IntPtr hIcon);
         }
         
         /// <summary>
@@ -79,7 +82,10 @@ namespace MIS
                                 (uint)Marshal.SizeOf(shinfo),
                                 SHGetFileInfoConstants.SHGFI_ICON | SHGetFileInfoConstants.SHGFI_SMALLICON);
 
-                shellIcon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                // An icon from FromHandle does not own the shell's handle, so a copy that owns
+                // its own is returned and the shell's handle is destroyed.
+                shellIcon = (Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+                Win32.DestroyIcon(shinfo.hIcon);
 
             }
             catch (Exception exp)
@@ -102,7 +108,9 @@ namespace MIS
                                 (uint)Marshal.SizeOf(shinfo),
                                 SHGetFileInfoConstants.SHGFI_ICON);
 
-                shellIcon = System.Drawing.Icon.FromHandle(shinfo.hIcon);
+                // A copy is returned and the shell's handle destroyed, as in GetSmallIcon.
+                shellIcon = (Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+                Win32.DestroyIcon(shinfo.hIcon);
 
             }
             catch (Exception exp)
