@@ -227,7 +227,7 @@ namespace MIS
             }
             else
             {
-                if (e.Alt == false)
+                if (e.Alt == false && e.Control == true)
                 {
                     switch (e.KeyCode)
                     {
@@ -1695,8 +1695,8 @@ namespace MIS
                     fi = null;
             }
 
-            // On failure, the error image is shown and the tree is walked to the file's folder
-            // again, which also reloads it if folders changed.
+            // On failure, the error image is shown and, when a file was given, the tree is walked
+            // to its folder again, which also reloads it if folders changed.
             if (Flag == false)
             {
                 // Лог
@@ -1704,7 +1704,8 @@ namespace MIS
                 // Установка "картинки"
                 this.pb_main.Image = MIS.Properties.Resources.error;
                 // Обновить
-                obsabex_GetCurrenDirectoryFolders(new FileInfo(FilePath).DirectoryName);
+                if (FilePath != null)
+                    obsabex_GetCurrenDirectoryFolders(new FileInfo(FilePath).DirectoryName);
             }
             else
             {

@@ -149,9 +149,9 @@ namespace MIS.Tests
         }
 
         [Fact]
-        public void Convert_as_writes_into_the_chosen_folder()
+        public void Convert_as_writes_into_the_chosen_folder_reports_a_missing_file_and_takes_only_ctrl_shift_s()
         {
-            string folder = NewFolder(), target = NewFolder();
+            string folder = NewFolder(), target = NewFolder(), empty = NewFolder();
             SaveBmp(Corners(30, 20), Path.Combine(folder, "a.bmp"));
             using (obsabex_FMain form = StartMain())
             {
@@ -160,6 +160,18 @@ namespace MIS.Tests
                 Assert.True(File.Exists(Path.Combine(target, "a.ozb")));
                 Assert.False(File.Exists(Path.Combine(folder, "a.ozb")));
                 Assert.Equal("a.bmp", files.SelectedNode.Text);
+
+                // What Convert As passes on when no file is selected.
+                Call(form, "obsabex_convert_file", -1, null, null, target);
+                Assert.EndsWith("Converting file '' failed.", Get<StatusStrip>(form, "ss_bottom").Items[0].Text);
+
+                // An empty folder clears the picture, so no folder dialog opens here.
+                Open(form, empty, null);
+                KeyEventArgs shiftS = new KeyEventArgs(Keys.Shift | Keys.S), controlShiftS = new KeyEventArgs(Keys.Control | Keys.Shift | Keys.S);
+                Call(form, "obsabex_FMain_KeyDown", form, shiftS);
+                Call(form, "obsabex_FMain_KeyDown", form, controlShiftS);
+                Assert.False(shiftS.SuppressKeyPress);
+                Assert.True(controlShiftS.SuppressKeyPress);
             }
         }
 
