@@ -127,11 +127,13 @@ namespace MIS
             DialogResult result = this.SMB(_this, 1, 1, 1, TMessages.SQuestion._Quit);
             if (result == DialogResult.Yes)
             {
-                if (ThrScanSystem != null)
+                // The scan sets the field to null as it ends, so it is read once.
+                Thread _ScanSystem = ThrScanSystem;
+                if (_ScanSystem != null)
                 {
                     // The scan may still be probing drives when the user quits, so it is stopped
                     // here before the form is disposed.
-                    ThrScanSystem.Abort();
+                    _ScanSystem.Abort();
                     ThrScanSystem = null;
                 }
 
@@ -383,6 +385,10 @@ namespace MIS
                 // missing folder, so tn ends on the deepest folder that exists.
                 for (Int32 i = 1; i < _Input.Length; i++)
                 {
+                    // A root such as "D:\" or "/" splits into the root and an empty part, which
+                    // names no folder.
+                    if (_Input[i].Length == 0)
+                        continue;
                     Flag = false;
                     _FolderPath += _Input[i];
 
@@ -400,6 +406,7 @@ namespace MIS
                                 {
                                     tn = tn.Nodes[j];
                                     Flag = true;
+                                    break;
                                 }
                                 else
                                 {
@@ -1384,6 +1391,7 @@ namespace MIS
                                 // TSaveImage.img never share one Bitmap.
                                 TSaveImage.img = new Bitmap(nimg);
                                 this.pb_main.Image = new Bitmap(nimg);
+                                nimg.Dispose();
                                 IsZooming = true;
                             }
                         }
@@ -1399,6 +1407,7 @@ namespace MIS
                             {
                                 TSaveImage.img = new Bitmap(nimg);
                                 this.pb_main.Image = new Bitmap(nimg);
+                                nimg.Dispose();
                                 IsZooming = true;
                             }
                         }
