@@ -12,9 +12,9 @@ namespace MIS
         static bool _Status = false;
         static bool _MoveImage = false;
         static Point _MovePoint = Point.Empty;
+        static Bitmap _img_current = null;
+        static Bitmap _img_original = null;
         static Bitmap _img = null;
-        static Bitmap _oimg = null;
-        static Bitmap _cimg = null;
         static int _ZoomIndex = 0;
         #region Public
 
@@ -35,16 +35,16 @@ namespace MIS
 
         public static Bitmap img_original
         {
-            get { return _oimg; }
+            get { return _img_original; }
         }
         public static Bitmap img_current
         {
-            get { return _img; }
+            get { return _img_current; }
         }
         public static Bitmap img
         {
-            get { return _cimg; }
-            set { _cimg = value; }
+            get { return _img; }
+            set { _img = value; }
         }
         public static int ZoomIndex
         {
@@ -62,9 +62,9 @@ namespace MIS
             if (TImg != null)
             {
                 _Status = true;
+                _img_current = new Bitmap(TImg);
+                _img_original = new Bitmap(TImg);
                 _img = new Bitmap(TImg);
-                _oimg = new Bitmap(TImg);
-                _cimg = new Bitmap(TImg);
                 _ZoomIndex = 0;
             }
             else
@@ -82,7 +82,7 @@ namespace MIS
         /// </summary>
         public static void RotateFlip(int Value)
         {
-            if (_Status && _cimg != null)
+            if (_Status && _img != null)
             {
                 try
                 {
@@ -90,16 +90,16 @@ namespace MIS
                     {
                         case -90:
                             // -90 is a quarter turn counter-clockwise, the same as 270 clockwise.
-                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
                             lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
+                            lock (_img_current) { _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
                             break;
                         case 90:
-                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
                             lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
+                            lock (_img_current) { _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
                             break;
                         case 180:
-                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone); }
                             lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone); }
+                            lock (_img_current) { _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate180FlipNone); }
                             break;
                         default:
                             break;
@@ -118,7 +118,7 @@ namespace MIS
         /// </summary>
         public static void RotateFlipXY(Boolean Value)
         {
-            if (_Status && _cimg != null)
+            if (_Status && _img != null)
             {
                 try
                 {
@@ -126,12 +126,12 @@ namespace MIS
                     switch (Value)
                     {
                         case false:
-                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
                             lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
+                            lock (_img_current) { _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
                             break;
                         case truevalue:
-                            lock (_cimg) { _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _cimg.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
                             lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
+                            lock (_img_current) { _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
                             break;
                         default:
                             break;
@@ -193,8 +193,8 @@ namespace MIS
         {
             try
             {
-                _img = new Bitmap(_oimg);
-                _cimg = new Bitmap(_oimg);
+                _img_current = new Bitmap(_img_original);
+                _img = new Bitmap(_img_original);
                 _ZoomIndex = 0;
             }catch(Exception exp)
             {
