@@ -122,14 +122,13 @@ namespace MIS
             {
                 try
                 {
-                    const bool truevalue = true;
                     switch (Value)
                     {
                         case false:
                             lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
                             lock (_img_current) { _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone); }
                             break;
-                        case truevalue:
+                        case true:
                             lock (_img) { _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
                             lock (_img_current) { _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipX); _img_current.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone); }
                             break;
