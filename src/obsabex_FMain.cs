@@ -726,10 +726,8 @@ namespace MIS
             if (_img == null)
             {
                 this.obsabex_MenuPanel(false);
-                // Items[3] is cms_file_convert and Items[0] of TST is tsb_convert, following the
-                // designer order.
-                this.cms_file.Items[3].Text = "Convert";
-                this.TST.Items[0].Text = "Convert";
+                this.cms_file_convert.Text = "Convert";
+                this.tsb_convert.Text = "Convert";
 
                 // Лог
                 this.WLog(TMessages._FileLoadFailed.Replace("%NAME%", _fi.Name));
@@ -788,8 +786,8 @@ namespace MIS
                         }
                 }
 
-                this.cms_file.Items[3].Text = _Text;
-                this.TST.Items[0].Text = _Text;
+                this.cms_file_convert.Text = _Text;
+                this.tsb_convert.Text = _Text;
 
                 // The scroll offsets are reset before the new image is shown, so it opens at its
                 // top-left corner.
@@ -891,11 +889,11 @@ namespace MIS
         private void tv_files_ContextMenu(Int32 Flag)
         {
             tv_files.Select();
-            cms_file.Items[0].Text = "< '";
+            cms_file_name.Text = "< '";
             // The first menu item is a disabled caption showing the selected file name, or "---"
             // when nothing is selected.
-            cms_file.Items[0].Text += (tv_files.SelectedNode == null) ? "---" : tv_files.SelectedNode.Text; ;
-            cms_file.Items[0].Text += "' >";
+            cms_file_name.Text += (tv_files.SelectedNode == null) ? "---" : tv_files.SelectedNode.Text; ;
+            cms_file_name.Text += "' >";
 
             switch (Flag)
             {
@@ -1145,7 +1143,7 @@ namespace MIS
 
         private void WLog(String _Text)
         {
-            ss_bottom.Items[0].Text = "[" + TDateTime.GetTime() + "] " + _Text;
+            tssl_text.Text = "[" + TDateTime.GetTime() + "] " + _Text;
         }
 
         private void WDir(String _Text)
@@ -1742,37 +1740,32 @@ namespace MIS
             pb_main.Refresh();
         }
 
-        /// <summary>
-        /// Items are addressed by position, so these indexes must follow the designer order. In
-        /// TST, indexes 3, 7 and 10 are separators and are skipped. In cms_file, 3, 4 and 6 are
-        /// convert, convert as and delete.
-        /// </summary>
         private void obsabex_MenuPanel(Boolean Value)
         {
-            ((ToolStripMenuItem)this.MST.Items[0]).DropDownItems[1].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[0]).DropDownItems[2].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[1]).DropDownItems[0].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[1]).DropDownItems[1].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[1]).DropDownItems[3].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[2]).DropDownItems[0].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[2]).DropDownItems[1].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[2]).DropDownItems[3].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[2]).DropDownItems[4].Enabled = Value;
-            ((ToolStripMenuItem)this.MST.Items[2]).DropDownItems[5].Enabled = Value;
+            this.tsmi_file_convert.Enabled = Value;
+            this.tsmi_file_convert_as.Enabled = Value;
+            this.tsmi_view_zoom_in.Enabled = Value;
+            this.tsmi_view_zoom_out.Enabled = Value;
+            this.tsmi_view_image_restore.Enabled = Value;
+            this.tsmi_image_flip_hor.Enabled = Value;
+            this.tsmi_image_flip_ver.Enabled = Value;
+            this.tsmi_image_rotate_90_c.Enabled = Value;
+            this.tsmi_image_rotate_90_cc.Enabled = Value;
+            this.tsmi_image_rotate_180.Enabled = Value;
 
-            this.TST.Items[0].Enabled = Value;
-            this.TST.Items[1].Enabled = Value;
-            this.TST.Items[2].Enabled = Value;
-            this.TST.Items[4].Enabled = Value;
-            this.TST.Items[5].Enabled = Value;
-            this.TST.Items[6].Enabled = Value;
-            this.TST.Items[8].Enabled = Value;
-            this.TST.Items[9].Enabled = Value;
-            this.TST.Items[11].Enabled = Value;
+            this.tsb_convert.Enabled = Value;
+            this.tsb_convert_as.Enabled = Value;
+            this.tsb_delete.Enabled = Value;
+            this.tsb_zoom_in.Enabled = Value;
+            this.tsb_zoom_out.Enabled = Value;
+            this.tsb_restore.Enabled = Value;
+            this.tsb_rotate_90_c.Enabled = Value;
+            this.tsb_rotate_90_cc.Enabled = Value;
+            this.tsb_info.Enabled = Value;
 
-            this.cms_file.Items[3].Enabled = Value;
-            this.cms_file.Items[4].Enabled = Value;
-            this.cms_file.Items[6].Enabled = Value;
+            this.cms_file_convert.Enabled = Value;
+            this.cms_file_convert_as.Enabled = Value;
+            this.cms_file_delete.Enabled = Value;
 
             // Disabling the panel also clears the zoom percentage from the preview caption.
             if (Value == false)
