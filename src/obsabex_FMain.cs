@@ -19,7 +19,7 @@ namespace MIS
         private Thread ThrScanSystem;
 
         // Extensions
-        private String g_Extension = ".bmp.jpg.tga.ozb.ozj.ozt";
+        private String g_Extension = g_cExtension;
         /// <summary>
         /// This is the full extension set, used for the "all" filter and for deciding which folders
         /// enter the address history whatever the current filter.
@@ -269,10 +269,10 @@ namespace MIS
             int _Type = 0;
             String _Msg = String.Empty;
 
-            if (TRegistry.ExistKey(@"Software\ObsaBex\MUImageSkinner") == false)
+            if (TRegistry.ExistKey(TSettings.General.RegistryKEY) == false)
                 this.SMB(this, 0, 0, 0, TSettings.General.Welcome);
 
-            Flag = TRegistry.GetValue(0, "Software\\ObsaBex\\MUImageSkinner", "ObsaBex_MIS_ExtensionType", out _Type, out _Msg);
+            Flag = TRegistry.GetValue(0, TSettings.General.RegistryKEY, "ObsaBex_MIS_ExtensionType", out _Type, out _Msg);
             if (Flag == true)
                 TSettings.General.ExtensionType = (_Type >= 0 && _Type < 9) ? _Type : 0;
 
@@ -1072,7 +1072,7 @@ namespace MIS
             TSettings.General.ExtensionType = this.cb_type.SelectedIndex;
 
             TRegistry.SetValue(0,
-                @"Software\ObsaBex\MUImageSkinner",
+                TSettings.General.RegistryKEY,
                 "ObsaBex_MIS_ExtensionType",
                 TSettings.General.ExtensionType, out _Msg);
 
@@ -1109,8 +1109,8 @@ namespace MIS
             // back to OK.
             switch (_Caption)
             {
-                case 0: Ret_Caption = "[Message] MU Image Skinner"; break;
-                case 1: Ret_Caption = "[Question] MU Image Skinner"; break;
+                case 0: Ret_Caption = TMessages.SCaption._Message; break;
+                case 1: Ret_Caption = TMessages.SCaption._Question; break;
             }
 
             Ret_Buttons = MessageBoxButtons.OK;
