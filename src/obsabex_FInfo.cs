@@ -36,7 +36,7 @@ namespace MIS
             // MouseLeave also fires when the pointer moves onto a label, so only a cursor outside
             // the client area, or on its edge, fades the panel.
             System.Windows.Forms.Control con = (System.Windows.Forms.Control)sender;
-            System.Drawing.Point RCP = con.PointToClient(new System.Drawing.Point(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y));
+            System.Drawing.Point RCP = con.PointToClient(System.Windows.Forms.Cursor.Position);
 
             if (RCP.X <= 0
                 | RCP.X >= con.ClientRectangle.Width

@@ -892,7 +892,7 @@ namespace MIS
             cms_file_name.Text = "< '";
             // The first menu item is a disabled caption showing the selected file name, or "---"
             // when nothing is selected.
-            cms_file_name.Text += (tv_files.SelectedNode == null) ? "---" : tv_files.SelectedNode.Text; ;
+            cms_file_name.Text += (tv_files.SelectedNode == null) ? "---" : tv_files.SelectedNode.Text;
             cms_file_name.Text += "' >";
 
             switch (Flag)
@@ -1452,7 +1452,7 @@ namespace MIS
                     // 200-pixel image in a 300-pixel box is drawn at x = 50.
                     g_hScrollBar.Value = 0;
 
-                    _x = Convert.ToInt32((pb_main.ClientSize.Width - pb_main.Image.Size.Width) / 2);
+                    _x = (pb_main.ClientSize.Width - pb_main.Image.Size.Width) / 2;
                 }
 
                 if (pb_main.ClientSize.Height <= pb_main.Image.Size.Height)
@@ -1467,7 +1467,7 @@ namespace MIS
                     g_vScrollBar.Visible = false;
                     g_vScrollBar.Value = 0;
 
-                    _y = Convert.ToInt32((pb_main.ClientSize.Height - pb_main.Image.Size.Height) / 2);
+                    _y = (pb_main.ClientSize.Height - pb_main.Image.Size.Height) / 2;
                 }
 
                 // Each visible bar covers part of the other axis, so its thickness is added to the
